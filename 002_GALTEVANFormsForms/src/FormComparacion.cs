@@ -166,8 +166,8 @@ namespace GALTEVAN.Forms.Forms
             filtered = statusFilter switch
             {
                 "Modificados" => filtered.Where(d => d.Status == DiffStatus.Modified),
-                "Solo en Origen" => filtered.Where(d => d.Status == DiffStatus.OnlyInOrigen),
-                "Solo en Destino" => filtered.Where(d => d.Status == DiffStatus.OnlyInDestino),
+                "Solo en Origen" => filtered.Where(d => d.Status == DiffStatus.OnlyInSource),
+                "Solo en Destino" => filtered.Where(d => d.Status == DiffStatus.OnlyInTarget),
                 "Iguales" => filtered.Where(d => d.Status == DiffStatus.Equal),
                 _ => filtered
             };
@@ -252,11 +252,11 @@ namespace GALTEVAN.Forms.Forms
             {
                 switch (line.LineType)
                 {
-                    case DiffLineType.RemovedFromB: // Solo en A → en panel izq en rojo
+                    case DiffLineType.Deleted: // Solo en A → en panel izq en rojo
                         AppendLine(rtbSource, line.Text, ClrFgDeleted, ClrBgDeleted);
                         AppendLine(rtbTarget, "", ClrFgNormal, ClrBgEmpty);
                         break;
-                    case DiffLineType.AddedInB: // Solo en B → en panel der en verde
+                    case DiffLineType.Added: // Solo en B → en panel der en verde
                         AppendLine(rtbSource, "", ClrFgNormal, ClrBgEmpty);
                         AppendLine(rtbTarget, line.Text, ClrFgAdded, ClrBgAdded);
                         break;
@@ -477,16 +477,16 @@ namespace GALTEVAN.Forms.Forms
         internal static Color StatusColor(DiffStatus s) => s switch
         {
             DiffStatus.Modified => Color.FromArgb(255, 140, 0),
-            DiffStatus.OnlyInOrigen => Color.FromArgb(14, 122, 13),
-            DiffStatus.OnlyInDestino => Color.FromArgb(196, 43, 28),
+            DiffStatus.OnlyInSource => Color.FromArgb(14, 122, 13),
+            DiffStatus.OnlyInTarget => Color.FromArgb(196, 43, 28),
             _ => Color.FromArgb(130, 130, 130)
         };
 
         internal static string StatusLabel(DiffStatus s) => s switch
         {
             DiffStatus.Modified => "⚡ Modificado",
-            DiffStatus.OnlyInOrigen => "⊕ Solo en Origen",
-            DiffStatus.OnlyInDestino => "⊖ Solo en Destino",
+            DiffStatus.OnlyInSource => "⊕ Solo en Origen",
+            DiffStatus.OnlyInTarget => "⊖ Solo en Destino",
             _ => "✔ Igual"
         };
 

@@ -6,22 +6,27 @@ namespace GALTEVAN.Core.Modelos
 {
     // ─── Objetos de BD ────────────────────────────────────────────────────────
 
+    /// <summary>
+    /// Representa cualquier objeto de base de datos extraído (SP, View, Function, Trigger, Table, Index).
+    /// </summary>
     public class DbObject
     {
         public string Name { get; set; } = string.Empty;
         public string Schema { get; set; } = "dbo";
         public DbObjectType Type { get; set; }
         public string Definition { get; set; } = string.Empty;
-        /// <summary>
+        /// <summary>Nombre completo: [Schema].[Name]</summary>
+        /// <remarks>
         /// Brackets are added around the raw parts without escaping, so a name containing ']'
         /// yields a bracketed form that is not valid T-SQL.
-        /// </summary>
+        /// </remarks>
         public string FullName => $"[{Schema}].[{Name}]";
-        /// <summary>
+        /// <summary>Clave única para comparación (tipo + nombre completo, case-insensitive).</summary>
+        /// <remarks>
         /// Matching key across both sides: type, schema and name upper-cased invariantly, so
         /// "Proc::dbo.Foo" and "PROC::DBO.FOO" collide and case-only renames compare as the same
         /// object.
-        /// </summary>
+        /// </remarks>
         public string TypedKey => $"{Type}::{Schema}.{Name}".ToUpperInvariant();
     }
 
@@ -37,6 +42,9 @@ namespace GALTEVAN.Core.Modelos
         /// </summary>
         public string? SourceScript { get; set; }
         public string? TargetScript { get; set; }
+        /// <summary>
+        /// Stays empty for Equal objects; only Modified and one-sided objects get lines.
+        /// </summary>
         public List<DiffLine> Lines { get; set; } = [];
     }
 
@@ -77,5 +85,9 @@ namespace GALTEVAN.Core.Modelos
 
         public string SourceLabel { get; set; } = "Source";
         public string TargetLabel { get; set; } = "Target";
+        /// <summary>
+        /// Local time taken when the instance is created, not when the comparison ends.
+        /// </summary>
+        public DateTime FechaComparacion { get; set; } = DateTime.Now;
     }
 }
