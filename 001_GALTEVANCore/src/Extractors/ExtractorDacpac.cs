@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
@@ -66,10 +67,19 @@ namespace GALTEVAN.Core.Extractors
                 // Types missing from MapDacType, such as columns or schemas, are skipped.
                 if (mapped == DbObjectType.Unknown) continue;
 
-                // Only the first Property child's Value is taken as the definition; empty when
-                // there is none.
-                string definition = el.Element(ns + "Property")?
-                    .Attribute("Value")?.Value ?? string.Empty;
+                // The script is the <Value> child of BodyScript (procedures, triggers, and functions
+                // under FunctionBody) or QueryScript (views), behind the CREATE header that the
+                // SysCommentsObjectAnnotation keeps. Tables, indexes and keys have no script, so they
+                // keep the first Property child's Value; empty when there is none.
+                XElement? script = el.Descendants(ns + "Property")
+                    .FirstOrDefault(p => (string?)p.Attribute("Name") is "BodyScript" or "QueryScript");
+                XElement? comments = el.Elements(ns + "Annotation")
+                    .FirstOrDefault(a => (string?)a.Attribute("Type") == "SysCommentsObjectAnnotation");
+                string Comment(string prop) => comments?.Elements(ns + "Property")
+                    .FirstOrDefault(p => (string?)p.Attribute("Name") == prop)?.Attribute("Value")?.Value ?? "";
+                string definition = script != null
+                    ? Comment("HeaderContents") + script.Element(ns + "Value")?.Value + Comment("FooterContents")
+                    : el.Element(ns + "Property")?.Attribute("Value")?.Value ?? string.Empty;
 
                 var (schema, objName) = ParseName(name);
                 objects.Add(new DbObject
@@ -87,23 +97,23 @@ namespace GALTEVAN.Core.Extractors
         private static (string schema, string name) ParseName(string fullName)
         {
             // Brackets are stripped before splitting, so "[dbo].[a.b]" splits into "dbo", "a" and
-            // "b" and yields the name "a".
+            // "b" and yields the name "b".
             string stripped = Regex.Replace(fullName, @"[\[\]]", "");
             var parts = stripped.Split('.');
             // A one-part name defaults to schema dbo; a three-part name such as "[dbo].[T].[IX]"
-            // keeps only the first two parts and yields ("dbo", "T").
-            return parts.Length >= 2 ? (parts[0], parts[1]) : ("dbo", parts[0]);
+            // keeps the schema and the object's own name and yields ("dbo", "IX").
+            return parts.Length >= 2 ? (parts[0], parts[parts.Length - 1]) : ("dbo", parts[0]);
         }
 
         private static DbObjectType MapDacType(string dacType) => dacType switch
         {
             "SqlProcedure" => DbObjectType.StoredProcedure,
             "SqlView" => DbObjectType.View,
-            "SqlTableValuedFunction"
+            "SqlMultiStatementTableValuedFunction"
                 or "SqlScalarFunction"
                 or "SqlInlineTableValuedFunction" => DbObjectType.Function,
             "SqlTable" => DbObjectType.Table,
-            "SqlTrigger" => DbObjectType.Trigger,
+            "SqlDmlTrigger" => DbObjectType.Trigger,
             "SqlIndex" => DbObjectType.Index,
             "SqlPrimaryKeyConstraint"
                 or "SqlForeignKeyConstraint"
