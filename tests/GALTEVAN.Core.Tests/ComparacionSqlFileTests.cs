@@ -39,4 +39,15 @@ public class ComparacionSqlFileTests
         Assert.Contains(proc.Lines, l => l.LineType == DiffLineType.Added && l.Text.Contains("Email"));
         Assert.Contains(proc.Lines, l => l.LineType == DiffLineType.Unchanged && l.Text.StartsWith("CREATE PROCEDURE"));
     }
+
+    [Fact]
+    public async Task CancelarNoDaResultado()
+    {
+        using var cts = new CancellationTokenSource();
+        cts.Cancel();
+        ResultadoComparacion? result = null;
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(async () => result = await new EsquemaCompacion()
+            .CompareAsync(new ExtractorSqlFile(Data("origen.sql")), new ExtractorSqlFile(Data("destino.sql")), cts.Token));
+        Assert.Null(result);
+    }
 }
