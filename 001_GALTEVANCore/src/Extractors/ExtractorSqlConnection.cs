@@ -85,9 +85,9 @@ public class ExtractorSqlConnection : ExtractorIObject
         using (var cmd = new SqlCommand(tableQuery, conn) { CommandTimeout = 120 })
         using (var reader = await cmd.ExecuteReaderAsync(ct))
         {
-            // Keyed by table name only, so two tables with the same name in different schemas
-            // merge into one CREATE and keep the first schema seen.
-            var tableMap = new Dictionary<string, (string schema, System.Text.StringBuilder sb)>(StringComparer.OrdinalIgnoreCase);
+            // Keyed by schema and table name, so two tables with the same name in different
+            // schemas each get their own CREATE.
+            var tableMap = new Dictionary<string, (string schema, string name, System.Text.StringBuilder sb)>(StringComparer.OrdinalIgnoreCase);
 
             while (await reader.ReadAsync(ct))
             {
@@ -111,12 +111,12 @@ public class ExtractorSqlConnection : ExtractorIObject
 
                 // Rows arrive ordered by table then column_id, so columns are appended in their
                 // declared order.
-                if (!tableMap.TryGetValue(tableName, out var entry))
+                if (!tableMap.TryGetValue($"{schema}.{tableName}", out var entry))
                 {
                     var sb = new System.Text.StringBuilder();
                     sb.AppendLine($"CREATE TABLE [{schema}].[{tableName}] (");
-                    entry = (schema, sb);
-                    tableMap[tableName] = entry;
+                    entry = (schema, tableName, sb);
+                    tableMap[$"{schema}.{tableName}"] = entry;
                 }
 
                 var col = new System.Text.StringBuilder();
@@ -138,7 +138,7 @@ public class ExtractorSqlConnection : ExtractorIObject
                 string def = kv.Value.sb.ToString().TrimEnd(',', '\r', '\n', ' ') + "\n)";
                 objects.Add(new DbObject
                 {
-                    Name = kv.Key,
+                    Name = kv.Value.name,
                     Schema = kv.Value.schema,
                     Type = DbObjectType.Table,
                     Definition = def
