@@ -87,12 +87,14 @@ namespace GALTEVAN.Forms.Forms
 
         private async Task RunCompareAsync()
         {
+            ExtractorIObject? source = null, target = null;
             try
             {
                 // The extractors are built before SetBusy; if one throws, the catch shows the
-                // error and finally still resets the UI.
-                var source = BuildExtractor(true);
-                var target = BuildExtractor(false);
+                // error and finally still resets the UI and disposes them (ExtractorBack drops
+                // its temporary database).
+                source = BuildExtractor(true);
+                target = BuildExtractor(false);
 
                 SetBusy(true);
                 _cts = new CancellationTokenSource();
@@ -114,7 +116,7 @@ namespace GALTEVAN.Forms.Forms
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SetStatus("Error.");
             }
-            finally { SetBusy(false); }
+            finally { SetBusy(false); (source as IDisposable)?.Dispose(); (target as IDisposable)?.Dispose(); }
         }
 
         /// <summary>

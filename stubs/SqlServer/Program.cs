@@ -1,7 +1,8 @@
 // Stand-in for SQL Server, for tests and tries on a machine that has none. It is not a database
 // engine: a TDS 7.4 server on 127.0.0.1 that answers only the statements that Comparador BD sends,
 // with rows computed from the databases it holds. Each NAME.sql in the data folder is database
-// NAME (see Catalogo.cs), beside an empty master.
+// NAME (see Catalogo.cs), beside an empty master; a backup is such a script too, and RESTORE
+// DATABASE holds it as a database until DROP DATABASE.
 //
 //     dotnet SqlServer.dll PORT DATA_FOLDER
 using System.Collections.Concurrent;
@@ -16,6 +17,7 @@ using System.Text.RegularExpressions;
 using SqlServer;
 
 int port = int.Parse(args[0]);
+string dataPath = Path.GetFullPath(args[1]) + Path.DirectorySeparatorChar;
 var bases = new ConcurrentDictionary<string, BaseDatos>(StringComparer.OrdinalIgnoreCase) { ["master"] = new BaseDatos() };
 foreach (var file in Directory.GetFiles(args[1], "*.sql"))
     bases[Path.GetFileNameWithoutExtension(file)] = BaseDatos.FromScript(File.ReadAllText(file));
@@ -34,14 +36,14 @@ while (true)
     var client = await listener.AcceptTcpClientAsync();
     _ = Task.Run(async () =>
     {
-        try { await new Conexion(bases, certificate, client.GetStream()).RunAsync(); }
+        try { await new Conexion(bases, dataPath, certificate, client.GetStream()).RunAsync(); }
         catch (Exception ex) when (ex is IOException or AuthenticationException) { }
         finally { client.Dispose(); }
     });
 }
 
 /// <summary>One client connection: PRELOGIN, LOGIN7, SQL batches and attentions.</summary>
-class Conexion(ConcurrentDictionary<string, BaseDatos> bases, X509Certificate2 certificate, Stream red)
+class Conexion(ConcurrentDictionary<string, BaseDatos> bases, string dataPath, X509Certificate2 certificate, Stream red)
 {
     const int PacketSize = 4096;
     Stream _stream = red;
@@ -170,6 +172,28 @@ class Conexion(ConcurrentDictionary<string, BaseDatos> bases, X509Certificate2 c
                     .OrderBy(r => r.t.Name, StringComparer.OrdinalIgnoreCase).ThenBy(r => r.id)
                     .Select(r => new object?[] { r.t.Name, r.t.Schema, r.c.Name, r.c.TypeName, r.c.MaxLength, r.c.Precision,
                         r.c.Scale, r.c.IsNullable, r.id, r.c.Default, r.c.IsIdentity }));
+        }
+        else if (Regex.IsMatch(sql, @"SERVERPROPERTY\('InstanceDefaultDataPath'\)", RegexOptions.IgnoreCase))
+            Resultado([("", Tipo.NVarChar), ("", Tipo.NVarChar)], [[dataPath, dataPath]]);
+        else if ((m = Regex.Match(sql, @"^\s*RESTORE\s+(FILELISTONLY|DATABASE\s+\[(?<db>[^\]]+)\])\s+FROM\s+DISK\s*=\s*N'(?<bak>(?:[^']|'')*)'", RegexOptions.IgnoreCase)).Success)
+        {
+            // A backup is the T-SQL script of its database, as the data folder's files are.
+            string bak = m.Groups["bak"].Value.Replace("''", "'");
+            if (!File.Exists(bak))
+                Enviar(Error(3201, 16, $"Cannot open backup device '{bak}'. Operating system error 2(The system cannot find the file specified.)."), Done(0x02, 0));
+            else if (!m.Groups["db"].Success)
+                Resultado([("LogicalName", Tipo.NVarChar), ("Type", Tipo.NVarChar)],
+                    [[Path.GetFileNameWithoutExtension(bak), "D"], [Path.GetFileNameWithoutExtension(bak) + "_log", "L"]]);
+            else
+            {
+                bases[m.Groups["db"].Value] = BaseDatos.FromScript(File.ReadAllText(bak));
+                Enviar(Done(0, 0));
+            }
+        }
+        else if ((m = Regex.Match(sql, @"DROP\s+DATABASE\s+\[(?<db>[^\]]+)\]", RegexOptions.IgnoreCase)).Success)
+        {
+            bases.TryRemove(m.Groups["db"].Value, out _);
+            Enviar(Done(0, 0));
         }
         else
             Enviar(Error(40000, 16, "El stand-in de SQL Server no atiende esta sentencia."), Done(0x02, 0));
