@@ -111,12 +111,13 @@ public class ExtractorSqlConnection : ExtractorIObject
 
                 // Rows arrive ordered by table then column_id, so columns are appended in their
                 // declared order.
-                if (!tableMap.TryGetValue($"{schema}.{tableName}", out var entry))
+                string key = $"{schema}.{tableName}";
+                if (!tableMap.TryGetValue(key, out var entry))
                 {
                     var sb = new System.Text.StringBuilder();
                     sb.AppendLine($"CREATE TABLE [{schema}].[{tableName}] (");
                     entry = (schema, tableName, sb);
-                    tableMap[$"{schema}.{tableName}"] = entry;
+                    tableMap[key] = entry;
                 }
 
                 var col = new System.Text.StringBuilder();
