@@ -961,7 +961,7 @@ namespace GALTEVAN.Forms.Forms
             btnCopySource.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
             btnCopySource.FlatStyle = FlatStyle.Flat;
             btnCopySource.ForeColor = System.Drawing.Color.White;
-            btnCopySource.Location = new System.Drawing.Point(67, 0);
+            btnCopySource.Location = new System.Drawing.Point(14, 0);
             btnCopySource.Name = "btnCopySource";
             btnCopySource.Size = new System.Drawing.Size(120, 24);
             btnCopySource.TabIndex = 2;
@@ -976,7 +976,7 @@ namespace GALTEVAN.Forms.Forms
             btnCopyTarget.BackColor = System.Drawing.Color.FromArgb(60, 60, 60);
             btnCopyTarget.FlatStyle = FlatStyle.Flat;
             btnCopyTarget.ForeColor = System.Drawing.Color.White;
-            btnCopyTarget.Location = new System.Drawing.Point(67, 0);
+            btnCopyTarget.Location = new System.Drawing.Point(140, 0);
             btnCopyTarget.Name = "btnCopyTarget";
             btnCopyTarget.Size = new System.Drawing.Size(120, 24);
             btnCopyTarget.TabIndex = 3;

@@ -293,7 +293,6 @@ namespace GALTEVAN.Forms.Forms
         {
             // A wParam of 1 keeps the cue text visible even while the box has focus.
             SendMessage(txtSearch.Handle, EM_SETCUEBANNER, new IntPtr(1), "🔍 Buscar...");
-            Load += (s, ea) =>
             {
                 splitMain.SplitterDistance = (int)(ClientSize.Width * 0.20);
                 splitDiff.SplitterDistance = splitDiff.Width / 2;
@@ -313,7 +312,7 @@ namespace GALTEVAN.Forms.Forms
                 lstObjects.Controls.Add(fondo);
                 fondo.BringToFront();
                 #endregion
-            };
+            }
 
             // Recalcula el ancho de Nombre cada vez que cambia el splitter
             splitMain.SplitterMoved += (s, ea) =>

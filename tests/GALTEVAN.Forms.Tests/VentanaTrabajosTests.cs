@@ -70,6 +70,7 @@ namespace GALTEVAN.Forms.Tests
         {
             using var v = new Ventana().CompararSql();
             Seleccionar(v, "[dbo].[GetCliente]");
+            Assert.False(v.Get<Button>("btnCopySource").Bounds.IntersectsWith(v.Get<Button>("btnCopyTarget").Bounds));
 
             v.Get<Button>("btnCopySource").PerformClick();
             Assert.Contains("SELECT Id, Nombre FROM", Clipboard.GetText());
