@@ -97,6 +97,8 @@ namespace GALTEVAN.Forms.Forms
                 target = BuildExtractor(false);
 
                 SetBusy(true);
+                // The previous comparison has ended, so its token source is released here.
+                _cts?.Dispose();
                 _cts = new CancellationTokenSource();
 
                 var engine = new EsquemaCompacion();
@@ -368,7 +370,8 @@ namespace GALTEVAN.Forms.Forms
         private void lstObjects_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
         {
             // Same colour as the list BackColor set in the constructor, so the header blends in.
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(45, 45, 48)), e.Bounds);
+            using var headerBrush = new SolidBrush(Color.FromArgb(45, 45, 48));
+            e.Graphics.FillRectangle(headerBrush, e.Bounds);
 
             // For the last column, the fill runs from its right edge to the client edge so no
             // default-coloured strip is left.
@@ -379,11 +382,12 @@ namespace GALTEVAN.Forms.Forms
                     e.Bounds.Right, e.Bounds.Y,
                     lstObjects.ClientSize.Width - e.Bounds.Right,
                     e.Bounds.Height);
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(45, 45, 48)), trailing);
+                e.Graphics.FillRectangle(headerBrush, trailing);
             }
 
+            using var headerFont = new Font("Segoe UI", 8.5F, FontStyle.Bold);
             e.Graphics.DrawString(e.Header.Text,
-                new Font("Segoe UI", 8.5F, FontStyle.Bold),
+                headerFont,
                 Brushes.Silver,
                 e.Bounds.X + 4, e.Bounds.Y + 4);
         }
@@ -407,7 +411,7 @@ namespace GALTEVAN.Forms.Forms
             var rowRect = new Rectangle(0, e.Bounds.Y, lstObjects.ClientSize.Width, e.Bounds.Height);
             // Fills the full client width so the background also covers the space past the last
             // column.
-            e.Graphics.FillRectangle(new SolidBrush(bg), rowRect);
+            using (var bgBrush = new SolidBrush(bg)) e.Graphics.FillRectangle(bgBrush, rowRect);
 
             // Items without a diff in Tag get only the background.
             if (e.Item.Tag is not ObjectoComparacion diff) return;
@@ -416,10 +420,10 @@ namespace GALTEVAN.Forms.Forms
             var accent = new Rectangle(e.Bounds.X, e.Bounds.Y + 2, 4, e.Bounds.Height - 4);
             // A 4-pixel status bar, inset 2 px at the top and bottom. The first column's text is
             // shifted 10 px so it clears this bar.
-            e.Graphics.FillRectangle(new SolidBrush(StatusColor(diff.Status)), accent);
+            using (var accentBrush = new SolidBrush(StatusColor(diff.Status))) e.Graphics.FillRectangle(accentBrush, accent);
 
             // Texto de cada subitem
-            var sf = new StringFormat
+            using var sf = new StringFormat
             {
                 LineAlignment = StringAlignment.Center,
                 Trimming = StringTrimming.EllipsisCharacter
@@ -433,7 +437,8 @@ namespace GALTEVAN.Forms.Forms
                 // Only column 1 (the name) takes the status colour; the type and status texts stay
                 // grey.
                 Color fg = i == 1 ? StatusColor(diff.Status) : Color.FromArgb(160, 160, 160);
-                e.Graphics.DrawString(sub.Text, e.Item.Font, new SolidBrush(fg), r, sf);
+                using var fgBrush = new SolidBrush(fg);
+                e.Graphics.DrawString(sub.Text, e.Item.Font, fgBrush, r, sf);
             }
         }
 

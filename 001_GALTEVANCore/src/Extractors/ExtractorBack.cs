@@ -50,6 +50,8 @@ namespace GALTEVAN.Core.Extractors
             // 1. Leer los nombres lógicos de los archivos del backup
             string? dataLogicalName = null;
             string? logLogicalName = null;
+            // Every other file of the backup (more data files, a second log) gets a MOVE of its own.
+            var otherFiles = new List<(string logicalName, string type)>();
 
             // Ruta donde SQL Server guarda los datos por defecto
             string? defaultDataPath = null;
@@ -88,10 +90,11 @@ namespace GALTEVAN.Core.Extractors
                     {
                         string logicalName = r["LogicalName"].ToString()!;
                         string type = r["Type"].ToString()!; // D = datos, L = log
-                        // With several files of one type, the last row read wins; any other data
-                        // or log files get no MOVE clause.
-                        if (type == "D") dataLogicalName = logicalName;
-                        if (type == "L") logLogicalName = logicalName;
+                        // The first data file (the primary) and the first log file take the .mdf
+                        // and .ldf names; the rest go to otherFiles.
+                        if (type == "D" && dataLogicalName == null) dataLogicalName = logicalName;
+                        else if (type == "L" && logLogicalName == null) logLogicalName = logicalName;
+                        else otherFiles.Add((logicalName, type));
                     }
                 }
 
@@ -102,6 +105,7 @@ namespace GALTEVAN.Core.Extractors
                 // original physical files on disk.
                 string mdfPath = Path.Combine(defaultDataPath, _tempDbName + ".mdf");
                 string ldfPath = Path.Combine(defaultLogPath, _tempDbName + "_log.ldf");
+                string otherMoves = string.Concat(otherFiles.Select((f, i) => $"MOVE @otherName{i} TO @otherPath{i},"));
 
                 // ── RESTORE DATABASE ──────────────────────────────
                 string restoreSql = $@"
@@ -110,12 +114,20 @@ namespace GALTEVAN.Core.Extractors
                     WITH
                         MOVE N'{dataLogicalName.Replace("'", "''")}' TO N'{mdfPath.Replace("'", "''")}',
                         {(logLogicalName != null ? $"MOVE N'{logLogicalName.Replace("'", "''")}' TO N'{ldfPath.Replace("'", "''")}',": "")}
+                        {otherMoves}
                         REPLACE,
                         RECOVERY,
                         STATS = 10";
 
                 using var restoreCmd = new SqlCommand(restoreSql, conn)
                 { CommandTimeout = 600 }; // 10 min — puede tardar mucho
+                for (int i = 0; i < otherFiles.Count; i++)
+                {
+                    var (logicalName, type) = otherFiles[i];
+                    restoreCmd.Parameters.AddWithValue($"@otherName{i}", logicalName);
+                    restoreCmd.Parameters.AddWithValue($"@otherPath{i}", Path.Combine(type == "L" ? defaultLogPath : defaultDataPath,
+                        $"{_tempDbName}_{i + 1}{(type == "L" ? ".ldf" : ".ndf")}"));
+                }
                 await restoreCmd.ExecuteNonQueryAsync(ct);
 
                 // Set only after RESTORE returns, so a failed or cancelled restore is never

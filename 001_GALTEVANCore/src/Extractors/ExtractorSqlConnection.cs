@@ -165,14 +165,15 @@ public class ExtractorSqlConnection : ExtractorIObject
 
     private static string FormatType(string typeName, short maxLen, byte prec, byte scale)
     {
-        // Only length-bearing types get a size; every other type, including datetime2 or time, is
-        // written bare.
+        // Only length-bearing types get a size, and datetime2, time and datetimeoffset their
+        // fractional precision (scale) unless it is the default 7; every other type is written bare.
         return typeName.ToLower() switch
         {
             "varchar" or "char" => maxLen == -1 ? $"{typeName}(MAX)" : $"{typeName}({maxLen})",
             "nvarchar" or "nchar" => maxLen == -1 ? $"{typeName}(MAX)" : $"{typeName}({maxLen / 2})",
             "varbinary" or "binary" => maxLen == -1 ? $"{typeName}(MAX)" : $"{typeName}({maxLen})",
             "decimal" or "numeric" => $"{typeName}({prec},{scale})",
+            "datetime2" or "time" or "datetimeoffset" => scale == 7 ? typeName : $"{typeName}({scale})",
             _ => typeName
         };
     }
