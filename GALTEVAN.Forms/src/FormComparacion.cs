@@ -101,7 +101,7 @@ namespace GALTEVAN.Forms.Forms
                 _cts?.Dispose();
                 _cts = new CancellationTokenSource();
 
-                var engine = new EsquemaCompacion();
+                var engine = new EsquemaComparacion();
                 _lastResult = await engine.CompareAsync(source, target, _cts.Token);
 
 

@@ -19,7 +19,7 @@ public class ComparacionSqlFileTests
     [Fact]
     public async Task DosScriptsDanCadaEstado()
     {
-        var result = await new EsquemaCompacion().CompareAsync(
+        var result = await new EsquemaComparacion().CompareAsync(
             new ExtractorSqlFile(Data("origen.sql")), new ExtractorSqlFile(Data("destino.sql")));
 
         var status = result.Diffs.ToDictionary(d => $"{d.Type} {d.FullName}", d => d.Status);
@@ -46,7 +46,7 @@ public class ComparacionSqlFileTests
         using var cts = new CancellationTokenSource();
         cts.Cancel();
         ResultadoComparacion? result = null;
-        await Assert.ThrowsAnyAsync<OperationCanceledException>(async () => result = await new EsquemaCompacion()
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(async () => result = await new EsquemaComparacion()
             .CompareAsync(new ExtractorSqlFile(Data("origen.sql")), new ExtractorSqlFile(Data("destino.sql")), cts.Token));
         Assert.Null(result);
     }

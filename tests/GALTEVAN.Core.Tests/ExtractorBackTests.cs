@@ -17,7 +17,7 @@ public class ExtractorBackTests
         File.Copy(ComparacionSqlFileTests.Data("Ventas.sql"), bak);
 
         var extractor = new ExtractorBack(bak, server.ConnectionString("master"));
-        var result = await new EsquemaCompacion().CompareAsync(extractor, new ExtractorSqlFile(ComparacionSqlFileTests.Data("Ventas.sql")));
+        var result = await new EsquemaComparacion().CompareAsync(extractor, new ExtractorSqlFile(ComparacionSqlFileTests.Data("Ventas.sql")));
         // The tables come back rebuilt from the catalog, the modules as they were written.
         Assert.Equal(new[] { "Function Equal", "StoredProcedure Equal", "Table Modified", "Table Modified", "Trigger Equal", "View Equal" },
             result.Diffs.Select(d => $"{d.Type} {d.Status}"));

@@ -41,7 +41,7 @@ public class ExtractorDacpacTests
     [Fact]
     public async Task DosDacpacsQueDifierenEnUnProcedimiento()
     {
-        var result = await new EsquemaCompacion().CompareAsync(
+        var result = await new EsquemaComparacion().CompareAsync(
             new ExtractorDacpac(Dacpac()), new ExtractorDacpac(Dacpac("SELECT Id, Nombre FROM", "SELECT Id, Nombre, Email FROM")));
 
         var modified = Assert.Single(result.Modified);

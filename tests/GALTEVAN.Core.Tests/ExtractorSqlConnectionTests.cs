@@ -28,7 +28,7 @@ public class ExtractorSqlConnectionTests
         Assert.Equal("CREATE TABLE [sales].[Pedidos] (\n    [Codigo] char(4) NOT NULL\n)",
             objects.Single(o => o.FullName == "[sales].[Pedidos]").Definition.Replace("\r\n", "\n"));
 
-        var result = await new EsquemaCompacion().CompareAsync(
+        var result = await new EsquemaComparacion().CompareAsync(
             new ExtractorSqlConnection(server.ConnectionString("Ventas")), new ExtractorSqlFile(ComparacionSqlFileTests.Data("Ventas.sql")));
         Assert.All(result.Diffs.Where(d => d.Type != DbObjectType.Table), d => Assert.Equal(DiffStatus.Equal, d.Status));
     }

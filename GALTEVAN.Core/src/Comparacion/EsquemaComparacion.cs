@@ -8,7 +8,7 @@ namespace GALTEVAN.Core.Comparacion;
 /// Compara dos colecciones de objetos SQL (source vs target)
 /// y genera un ResultadoComparacion con el estado de cada objeto.
 /// </summary>
-public class EsquemaCompacion
+public class EsquemaComparacion
 {
     private readonly MotorDiferencial _diffEngine = new();
 
