@@ -87,7 +87,7 @@ namespace GALTEVAN.Forms.Forms
 
         private async Task RunCompareAsync()
         {
-            ExtractorIObject? source = null, target = null;
+            IObjectExtractor? source = null, target = null;
             try
             {
                 // The extractors are built before SetBusy; if one throws, the catch shows the
@@ -129,7 +129,7 @@ namespace GALTEVAN.Forms.Forms
 
         // ── Factory ──────────────────────────────────────────────────────────
 
-        private ExtractorIObject BuildExtractor(bool isSource)
+        private IObjectExtractor BuildExtractor(bool isSource)
         {
             // The indices follow the item order of cmbSourceType/cmbTargetType: 0 connection, 1
             // .sql, 2 .bak, 3 .dacpac. Types 1 and 3 share the same path text box, and -1 throws.

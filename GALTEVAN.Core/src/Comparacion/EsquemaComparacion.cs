@@ -13,8 +13,8 @@ public class EsquemaComparacion
     private readonly MotorDiferencial _diffEngine = new();
 
     public async Task<ResultadoComparacion> CompareAsync(
-        ExtractorIObject source,
-        ExtractorIObject target,
+        IObjectExtractor source,
+        IObjectExtractor target,
         CancellationToken ct = default)
     {
         var sourceTask = source.ExtractAsync(ct);

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace GALTEVAN.Core.Extractors
 {
-    public class ExtractorBack : ExtractorIObject, IDisposable
+    public class ExtractorBack : IObjectExtractor, IDisposable
     {
         private readonly string _bakFilePath;
         private readonly string _serverConnectionString;

@@ -11,7 +11,7 @@ using System.Xml.Linq;
 
 namespace GALTEVAN.Core.Extractors
 {
-    public class ExtractorDacpac : ExtractorIObject
+    public class ExtractorDacpac : IObjectExtractor
     {
         private readonly string _dacpacPath;
         public string SourceLabel { get; }

@@ -8,7 +8,7 @@ namespace GALTEVAN.Core.Extractors;
 /// Extrae objetos de una base de datos activa mediante Microsoft.Data.SqlClient.
 /// Compatible con Azure SQL y SQL Server on-premise.
 /// </summary>
-public class ExtractorSqlConnection : ExtractorIObject
+public class ExtractorSqlConnection : IObjectExtractor
 {
     private readonly string _connectionString;
 

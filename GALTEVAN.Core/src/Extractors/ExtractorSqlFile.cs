@@ -8,7 +8,7 @@ namespace GALTEVAN.Core.Extractors;
 /// Extrae objetos SQL desde un archivo .sql local.
 /// Rompe en bloques GO y detecta el tipo y nombre de cada objeto.
 /// </summary>
-public class ExtractorSqlFile : ExtractorIObject
+public class ExtractorSqlFile : IObjectExtractor
 {
     private readonly string _filePath;
 

@@ -7,7 +7,7 @@ namespace GALTEVAN.Core.Extractors;
 /// Un extractor obtiene objetos de base de datos (SP, Views, Functions, Tables)
 /// ya sea desde un archivo .sql local o desde una conexión activa a SQL Server.
 /// </summary>
-public interface ExtractorIObject
+public interface IObjectExtractor
 {
     /// <summary>Nombre descriptivo de la fuente (ruta de archivo o nombre de servidor/BD).</summary>
     string SourceLabel { get; }
