@@ -91,7 +91,7 @@ namespace GALTEVAN.Forms.Forms
             try
             {
                 // The extractors are built before SetBusy; if one throws, the catch shows the
-                // error and finally still resets the UI and disposes them (ExtractorBack drops
+                // error and finally still resets the UI and disposes them (ExtractorBak drops
                 // its temporary database).
                 source = BuildExtractor(true);
                 target = BuildExtractor(false);
@@ -138,7 +138,7 @@ namespace GALTEVAN.Forms.Forms
             {
                 0 => new ExtractorSqlConnection(isSource ? SourceConn : TargetConn),
                 1 => new ExtractorSqlFile(isSource ? txtSourceFile.Text : txtTargetFile.Text),
-                2 => new ExtractorBack(isSource ? txtSourceBak.Text : txtTargetBak.Text,
+                2 => new ExtractorBak(isSource ? txtSourceBak.Text : txtTargetBak.Text,
                                         isSource ? txtSourceBakServer.Text : txtTargetBakServer.Text),
                 3 => new ExtractorDacpac(isSource ? txtSourceFile.Text : txtTargetFile.Text),
                 _ => throw new InvalidOperationException("Tipo no reconocido.")

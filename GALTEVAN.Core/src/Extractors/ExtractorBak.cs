@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace GALTEVAN.Core.Extractors
 {
-    public class ExtractorBack : IObjectExtractor, IDisposable
+    public class ExtractorBak : IObjectExtractor, IDisposable
     {
         private readonly string _bakFilePath;
         private readonly string _serverConnectionString;
@@ -17,7 +17,7 @@ namespace GALTEVAN.Core.Extractors
         private bool _tempDbCreated;
         public string SourceLabel { get; }
 
-        public ExtractorBack(string bakFilePath, string serverConnectionString)
+        public ExtractorBak(string bakFilePath, string serverConnectionString)
         {
             if (!File.Exists(bakFilePath))
                 throw new FileNotFoundException($"Archivo .bak no encontrado: {bakFilePath}");

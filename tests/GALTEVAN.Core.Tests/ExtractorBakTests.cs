@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GALTEVAN.Core.Tests;
 
-public class ExtractorBackTests
+public class ExtractorBakTests
 {
     [Fact]
     public async Task RestauraCompara_YAlDesecharloBorraLaBaseTemporal()
@@ -16,7 +16,7 @@ public class ExtractorBackTests
         string bak = Path.Combine(server.Folder, "Ventas.bak");
         File.Copy(ComparacionSqlFileTests.Data("Ventas.sql"), bak);
 
-        var extractor = new ExtractorBack(bak, server.ConnectionString("master"));
+        var extractor = new ExtractorBak(bak, server.ConnectionString("master"));
         var result = await new EsquemaComparacion().CompareAsync(extractor, new ExtractorSqlFile(ComparacionSqlFileTests.Data("Ventas.sql")));
         // The tables come back rebuilt from the catalog, the modules as they were written.
         Assert.Equal(new[] { "Function Equal", "StoredProcedure Equal", "Table Modified", "Table Modified", "Trigger Equal", "View Equal" },
