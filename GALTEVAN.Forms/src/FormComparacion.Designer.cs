@@ -1010,7 +1010,7 @@ namespace GALTEVAN.Forms.Forms
             progressBar.Style = ProgressBarStyle.Marquee;
             progressBar.Visible = false;
             // 
-            // ComparatorForm
+            // FormComparacion
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -1026,7 +1026,7 @@ namespace GALTEVAN.Forms.Forms
             Name = "FormComparacion";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Comparador BD";
-            Load += ComparatorForm_Load;
+            Load += FormComparacion_Load;
             pnlTop.ResumeLayout(false);
             grpSource.ResumeLayout(false);
             pnlSourceConn.ResumeLayout(false);

@@ -291,7 +291,7 @@ namespace GALTEVAN.Forms.Forms
         }
 
 
-        private void ComparatorForm_Load(object sender, EventArgs e)
+        private void FormComparacion_Load(object sender, EventArgs e)
         {
             // A wParam of 1 keeps the cue text visible even while the box has focus.
             SendMessage(txtSearch.Handle, EM_SETCUEBANNER, new IntPtr(1), "🔍 Buscar...");
