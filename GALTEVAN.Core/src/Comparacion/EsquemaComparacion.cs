@@ -49,7 +49,7 @@ public class EsquemaComparacion
                 // formatting, yet the line diff below works on raw text.
                 var status = srcNorm == trgNorm ? DiffStatus.Equal : DiffStatus.Modified;
 
-                var diffLine = new ObjectoComparacion
+                var diff = new ObjectoComparacion
                 {
                     FullName = kv.Value.FullName,
                     Type = kv.Value.Type,
@@ -59,9 +59,9 @@ public class EsquemaComparacion
                 };
 
                 if (status == DiffStatus.Modified)
-                    diffLine.Lines = _diffEngine.Compute(kv.Value.Definition, targetObj.Definition);
+                    diff.Lines = _diffEngine.Compute(kv.Value.Definition, targetObj.Definition);
 
-                result.Diffs.Add(diffLine);
+                result.Diffs.Add(diff);
             }
             else
             {
@@ -115,7 +115,6 @@ public class EsquemaComparacion
         // Null, empty and whitespace-only definitions all compare equal to each other.
         if (string.IsNullOrWhiteSpace(script)) return string.Empty;
 
-        string s = Regex.Replace(script.Trim(), @"\s+", " ").ToUpperInvariant();
-        return s;
+        return Regex.Replace(script.Trim(), @"\s+", " ").ToUpperInvariant();
     }
 }

@@ -44,25 +44,25 @@ public class MotorDiferencial
 
             switch (piece.Type)
             {
-                case DiffPlex.DiffBuilder.Model.ChangeType.Unchanged:
-                    line.LineType = Modelos.DiffLineType.Unchanged;
+                case ChangeType.Unchanged:
+                    line.LineType = DiffLineType.Unchanged;
                     line.SourceLineNumber = srcLineNo++;
                     line.TargetLineNumber = tgtLineNo++;
                     break;
 
-                case DiffPlex.DiffBuilder.Model.ChangeType.Inserted:
-                    line.LineType = Modelos.DiffLineType.Added;
+                case ChangeType.Inserted:
+                    line.LineType = DiffLineType.Added;
                     line.TargetLineNumber = tgtLineNo++;
                     break;
 
-                case DiffPlex.DiffBuilder.Model.ChangeType.Deleted:
-                    line.LineType = Modelos.DiffLineType.Deleted;
+                case ChangeType.Deleted:
+                    line.LineType = DiffLineType.Deleted;
                     line.SourceLineNumber = srcLineNo++;
                     break;
 
                 // Modified counts on both sides, like Unchanged.
-                case DiffPlex.DiffBuilder.Model.ChangeType.Modified:
-                    line.LineType = Modelos.DiffLineType.Modified;
+                case ChangeType.Modified:
+                    line.LineType = DiffLineType.Modified;
                     line.SourceLineNumber = srcLineNo++;
                     line.TargetLineNumber = tgtLineNo++;
                     break;
