@@ -21,9 +21,9 @@ namespace GALTEVAN.Forms.Forms
         private List<ObjectoComparacion> _filteredDiffs = new();
         private CancellationTokenSource? _cts;
         private bool _syncingScroll = false;
-        private const string ConnTemplate = "Server=#server#;Database=#batabase#;user=#usuario#;password=#contrasena#;TrustServerCertificate=True;Connection Timeout=30;MultipleActiveResultSets=True;";
-        string SourceConn = "Server=#server#;Database=#batabase#;user=#usuario#;password=#contrasena#;TrustServerCertificate=True;Connection Timeout=30;MultipleActiveResultSets=True;";
-        string TargetConn = "Server=#server#;Database=#batabase#;user=#usuario#;password=#contrasena#;TrustServerCertificate=True;Connection Timeout=30;MultipleActiveResultSets=True;";
+        private const string ConnTemplate = "Server=#server#;Database=#database#;user=#usuario#;password=#contrasena#;TrustServerCertificate=True;Connection Timeout=30;MultipleActiveResultSets=True;";
+        string SourceConn = "Server=#server#;Database=#database#;user=#usuario#;password=#contrasena#;TrustServerCertificate=True;Connection Timeout=30;MultipleActiveResultSets=True;";
+        string TargetConn = "Server=#server#;Database=#database#;user=#usuario#;password=#contrasena#;TrustServerCertificate=True;Connection Timeout=30;MultipleActiveResultSets=True;";
 
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
         private static extern IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, string lParam);
@@ -70,14 +70,14 @@ namespace GALTEVAN.Forms.Forms
                 // Starts from ConnTemplate, not SourceConn, so values from an earlier click never
                 // carry over.
                 SourceConn = ConnTemplate.Replace("#server#", cmbServerOrigen.SelectedItem?.ToString() ?? "");
-                SourceConn = SourceConn.Replace("#batabase#", cmbBaseDatosOrigen.SelectedItem?.ToString() ?? "");
+                SourceConn = SourceConn.Replace("#database#", cmbBaseDatosOrigen.SelectedItem?.ToString() ?? "");
                 SourceConn = SourceConn.Replace("#usuario#", txtUserOrigen.Text);
                 SourceConn = SourceConn.Replace("#contrasena#", txtContrasenaOrigen.Text);
             }
             if (cmbTargetType.SelectedIndex == 0)
             {
                 TargetConn = ConnTemplate.Replace("#server#", cmbServerDestino.SelectedItem?.ToString() ?? "");
-                TargetConn = TargetConn.Replace("#batabase#", cmbBaseDatosDestino.SelectedItem?.ToString() ?? "");
+                TargetConn = TargetConn.Replace("#database#", cmbBaseDatosDestino.SelectedItem?.ToString() ?? "");
                 TargetConn = TargetConn.Replace("#usuario#", txtUserDestino.Text);
                 TargetConn = TargetConn.Replace("#contrasena#", txtContrasenaDestino.Text);
 
